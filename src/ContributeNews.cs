@@ -1,0 +1,126 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Microsoft.SharePoint;
+using CyviVel.Model;
+
+namespace CyviVel
+{
+    public class ContributeNews : IContributeNews
+
+    {
+        JALVOTRAUtility utility = new JALVOTRAUtility();
+
+        /// <summary>
+        /// Insert new to list name with rootUrl.
+        /// </summary>
+        /// <param name="jalvotraNew">JALVOTRANew Item with all information of a new.</param>
+        /// <param name="rootUrl">The Url from where the call to this function is came from.</param>
+        /// <param name="listName">Retrieve the list with that list name</param>
+        
+        public bool InsertNew(JALVOTRANew jalvotraNew, string rootUrl, string listName)
+        {
+            // This always stays true. Failures are reported by exception, never by returning
+            // false.
+            bool isSuccess = true;
+            try
+            {
+                SPList list = utility.GetSPList(rootUrl, listName);
+                SPListItem item = list.AddItem();
+                string imageName;
+
+                // Fields that are null are left unset, so the list's defaults apply.
+                if (jalvotraNew.Title != null)
+                {
+                    item["Title"] = jalvotraNew.Title;
+                }
+
+                if (jalvotraNew.ShortDescription != null)
+                {
+                    item["ShortDescription"] = jalvotraNew.ShortDescription;
+                }
+
+                if (jalvotraNew.NewUrl != null)
+                {
+                    item["NewUrl"] = jalvotraNew.NewUrl;
+                }
+
+                if (jalvotraNew.Image != null)
+                {
+                    // The name is built from title, id and the extension of the given file name.
+                    // For example, title "Launch", id 7 and "photo.jpg" give "Launch7.jpg".
+                    imageName = CreatePictureName(jalvotraNew, item.ID);
+                    // If the upload fails, the item is still saved, just without NewImage.
+                    if (UpLoadImageToLibrary(imageName, jalvotraNew.ImageContent, "Slider Images", rootUrl))
+                    {
+                        // The stored URL is built from the current site's URL, not from rootUrl.
+                        jalvotraNew.Image = SPContext.Current.Site.Url.ToString().TrimEnd('/') + "/Lists/Slider Images/" + imageName;
+                        item["NewImage"] = jalvotraNew.Image;
+                    }
+                }
+
+                if (jalvotraNew.Thumbnail != null)
+                {
+                    item["NewThumbImage"] = jalvotraNew.Thumbnail;
+                }
+                item.Update();
+            }
+            catch (Exception ex)
+            {
+                // Only the message is kept. The original exception type and stack trace are
+                // dropped.
+                throw new Exception(ex.Message);
+            }
+            return isSuccess;
+        }
+
+        /// <summary>
+        /// Update function to update a new
+        /// </summary>
+        /// <param name="jalvotraNew">JALVOTRANew which is for updating</param>
+        /// <param name="rootUrl">Site url</param>
+        /// <param name="listName">List name</param>
+        
+        public bool UpdateNew(JALVOTRANew jalvotraNew, string rootUrl, string listName)
+        {
+            throw new NotSupportedException();
+        }
+
+        /// <summary>
+        /// Delete a new
+        /// </summary>
+        /// <param name="id">JALVOTRANew id which is for deleting</param>
+        /// <param name="rootUrl">Site url</param>
+        /// <param name="listName">List name</param>
+        
+        public bool DeleteNew(int id, string rootUrl, string listName)
+        {
+            throw new NotSupportedException();
+        }
+        private bool UpLoadImageToLibrary(string fileName, byte[] contentImage, String libraryName, String url)
+        {
+            try
+            {
+                SPList spList = utility.GetSPList(url, libraryName);
+                // Expects a folder inside the library that has the same name as the library
+                // itself.
+                SPFolder folder = spList.RootFolder.SubFolders[libraryName];
+                folder.Files.Add(fileName, contentImage);
+                folder.Update();
+                return true;
+            }
+            catch
+            {
+                // Any failure becomes false, so the caller leaves the image field out.
+                return false;
+            }
+        }
+
+        private string CreatePictureName(JALVOTRANew jalvotraNew, int id)
+        {
+            var extension = System.IO.Path.GetExtension(jalvotraNew.Image);
+            return jalvotraNew.Title + id.ToString() + extension;
+        }
+
+    }
+}

@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Microsoft.SharePoint;
+using System.Web;
+using System.Web.UI.WebControls;
+
+namespace CyviVel.Model
+{
+    /// <summary>
+    /// Shared helpers for finding the news list and for mapping between list items and JALVOTRANew.
+    /// </summary>
+    public class JALVOTRAUtility
+    {
+        /// <summary>
+        /// Get sharepoint list
+        /// </summary>
+        /// <param name="rootUrl">site name</param>
+        /// <param name="listName">List name required</param>
+        /// <returns>the list with that name</returns>
+        public SPList GetSPList(string rootUrl, string listName)
+        {
+            try
+            {
+                using (SPSite site = new SPSite(rootUrl))
+                {
+                    using (SPWeb web = site.OpenWeb())
+                    {
+                        // The list is looked up in the root web of the site collection, whatever
+                        // web rootUrl names. The web opened above is not used.
+                        SPList list = site.RootWeb.Lists[listName];
+                        return list;
+
+                    }
+                }
+            }
+            catch
+            {
+                // Any failure during the lookup turns into this general message.
+                throw new Exception("Can not find Lists name");
+            }
+        }
+
+
+        /// <summary>
+        /// Convert SPListItem to JALVOTRANew model
+        /// </summary>
+        /// <param name="item">SPListItem object convert</param>
+        /// <returns>JALVOTRANew object</returns>
+        public JALVOTRANew ConvertToModel(SPListItem item)
+        {
+            JALVOTRANew jalvotraNew = new JALVOTRANew();
+
+            // Every list item has an ID, so it is parsed without a null check.
+            jalvotraNew.ID = int.Parse(item[CyviVel.Business_Constants.ItemConstants.ID].ToString());
+            // Empty text fields come back as null, so each one is checked before ToString.
+            jalvotraNew.Title = item[CyviVel.Business_Constants.ItemConstants.Title] == null ? null : item[CyviVel.Business_Constants.ItemConstants.Title].ToString();
+            jalvotraNew.ShortDescription = item[CyviVel.Business_Constants.ItemConstants.ShortDesc] == null ? null : item[CyviVel.Business_Constants.ItemConstants.ShortDesc].ToString();
+            jalvotraNew.NewUrl = item[CyviVel.Business_Constants.ItemConstants.NewUrl] == null ? null : item[CyviVel.Business_Constants.ItemConstants.NewUrl].ToString();
+            jalvotraNew.Image = item[CyviVel.Business_Constants.ItemConstants.Image] == null ? null : item[CyviVel.Business_Constants.ItemConstants.Image].ToString();
+            jalvotraNew.Thumbnail = item[CyviVel.Business_Constants.ItemConstants.Thumbnail] == null ? null : item[CyviVel.Business_Constants.ItemConstants.Thumbnail].ToString();
+            // SharePoint sets Created and Modified on every item, so a direct cast is used.
+            jalvotraNew.CreatedDay = (DateTime)item[CyviVel.Business_Constants.ItemConstants.CreatedDay];
+            jalvotraNew.ModifiedDay = (DateTime)item[CyviVel.Business_Constants.ItemConstants.ModifiedDay];
+
+            return jalvotraNew;
+        }
+
+        /// <summary>
+        /// Convert data from JALVOTRANew to SPListItem in advanced before add or update
+        /// </summary>
+        /// <param name="item">SPListItem to convert to</param>
+        /// <param name="jalvotraNew">JALVOTRANew is converted</param>
+        public void ConvertToSPListItem(SPListItem item, JALVOTRANew jalvotraNew)
+        {
+            // We do not need to set ID because sharepoint will handle it.
+            // We also do not need to set CreatedDay and ModifiedDay because sharepoint also handle these things
+            if (jalvotraNew.Title != null)
+            {
+                item[CyviVel.Business_Constants.ItemConstants.Title] = jalvotraNew.Title;
+            }
+
+            if (jalvotraNew.ShortDescription != null)
+            {
+                item[CyviVel.Business_Constants.ItemConstants.ShortDesc] = jalvotraNew.ShortDescription;
+            }
+
+            if (jalvotraNew.NewUrl != null)
+            {
+                item[CyviVel.Business_Constants.ItemConstants.NewUrl] = jalvotraNew.NewUrl;
+            }
+
+            // Unlike the fields above, Image and Thumbnail are always written, so a null here
+            // clears the stored value.
+            item[CyviVel.Business_Constants.ItemConstants.Image] = jalvotraNew.Image;
+            item[CyviVel.Business_Constants.ItemConstants.Thumbnail] = jalvotraNew.Thumbnail;
+        }
+
+    }
+}
