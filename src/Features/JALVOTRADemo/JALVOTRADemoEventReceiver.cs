@@ -4,8 +4,6 @@ using System.Xml;
 using System.Web.Hosting;
 using System.Security;
 using Microsoft.SharePoint;
-using Microsoft.SharePoint.Security;
-using Microsoft.SharePoint.Administration;
 using Microsoft.SharePoint.Utilities;
 
 namespace CyviVel.Features.JALVOTRADemo
