@@ -83,7 +83,17 @@ namespace CyviVel
         
         public bool UpdateNew(JALVOTRANew jalvotraNew, string rootUrl, string listName)
         {
-            throw new NotSupportedException();
+            try
+            {
+                SPListItem item = utility.GetSPList(rootUrl, listName).GetItemById(jalvotraNew.ID);
+                utility.ConvertToSPListItem(item, jalvotraNew);
+                item.Update();
+            }
+            catch (Exception ex)
+            {
+                throw new Exception(ex.Message);
+            }
+            return true;
         }
 
         /// <summary>
@@ -95,7 +105,15 @@ namespace CyviVel
         
         public bool DeleteNew(int id, string rootUrl, string listName)
         {
-            throw new NotSupportedException();
+            try
+            {
+                utility.GetSPList(rootUrl, listName).GetItemById(id).Delete();
+            }
+            catch (Exception ex)
+            {
+                throw new Exception(ex.Message);
+            }
+            return true;
         }
         private bool UpLoadImageToLibrary(string fileName, byte[] contentImage, String libraryName, String url)
         {

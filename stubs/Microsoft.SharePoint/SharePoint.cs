@@ -197,6 +197,14 @@ namespace Microsoft.SharePoint
                 list.items.Add(this);
             }
         }
+
+        public void Delete()
+        {
+            lock (list.items)
+            {
+                list.items.Remove(this);
+            }
+        }
     }
 
     public class SPListItemCollection : IEnumerable
