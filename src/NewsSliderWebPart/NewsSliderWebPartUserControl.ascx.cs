@@ -20,6 +20,7 @@ namespace CyviVel.NewsSliderWebPart
             // A new presenter is built on every load for the "JALVOTRA News" list, using the
             // current web's URL.
             presenter = new JALVOTRANewsPresenter(this, urlRootWeb, "JALVOTRA News");
+            presenter.GetTop4News();
         }
 
         #region INewsView Members

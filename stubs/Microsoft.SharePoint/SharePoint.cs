@@ -58,6 +58,18 @@ namespace Microsoft.SharePoint
             return Lists.First(list => list.RootFolder.ServerRelativeUrl == path);
         }
 
+        /// <summary>
+        /// The bytes of the file stored at that server-relative URL in one of the lists, or null.
+        /// </summary>
+        public byte[] OpenBinary(string url)
+        {
+            int slash = url.LastIndexOf('/');
+            SPFolder folder = Lists.Select(list => list.RootFolder.Find(url.Substring(0, slash))).FirstOrDefault(found => found != null);
+            byte[] content = null;
+            if (folder != null) folder.Files.files.TryGetValue(url.Substring(slash + 1), out content);
+            return content;
+        }
+
         public void Dispose()
         {
         }
