@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Microsoft.SharePoint;
 using CyviVel.Model;
+using CyviVel.Business_Constants;
 
 namespace CyviVel
 {
@@ -51,10 +52,10 @@ namespace CyviVel
                     // For example, title "Launch", id 7 and "photo.jpg" give "Launch7.jpg".
                     imageName = CreatePictureName(jalvotraNew, item.ID);
                     // If the upload fails, the item is still saved, just without NewImage.
-                    if (UpLoadImageToLibrary(imageName, jalvotraNew.ImageContent, "Slider Images", rootUrl))
+                    if (UpLoadImageToLibrary(imageName, jalvotraNew.ImageContent, ItemConstants.PictureLibrary, rootUrl))
                     {
                         // The stored URL is built from the current site's URL, not from rootUrl.
-                        jalvotraNew.Image = SPContext.Current.Site.Url.ToString().TrimEnd('/') + "/Lists/Slider Images/" + imageName;
+                        jalvotraNew.Image = SPContext.Current.Site.Url.ToString().TrimEnd('/') + "/Lists/" + ItemConstants.PictureLibrary + "/" + ItemConstants.Slider_Folder + "/" + imageName;
                         item["NewImage"] = jalvotraNew.Image;
                     }
                 }
@@ -120,9 +121,9 @@ namespace CyviVel
             try
             {
                 SPList spList = utility.GetSPList(url, libraryName);
-                // Expects a folder inside the library that has the same name as the library
-                // itself.
-                SPFolder folder = spList.RootFolder.SubFolders[libraryName];
+                // The picture goes into the library's Slider Images folder, which the JALVOTRADemo
+                // feature provisions.
+                SPFolder folder = spList.RootFolder.SubFolders[ItemConstants.Slider_Folder];
                 folder.Files.Add(fileName, contentImage);
                 folder.Update();
                 return true;

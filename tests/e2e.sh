@@ -18,4 +18,25 @@ check() { # check NAME PATTERN TEXT
 home=$(curl -sf -m 60 "$url/")
 check "the slider renders" '<div class="slider">' "$home"
 check "InsertLink leads to the contribute page" 'id="Slider_ctl00_InsertLink" href="_layouts/CyviVel/ContributeNewPage.aspx"' "$home"
+page=$url/_layouts/CyviVel/ContributeNewPage.aspx
+form=$(curl -sf -m 60 "$page")
+hidden() { sed -n "s/.*name=\"$1\" id=\"$1\" value=\"\([^\"]*\)\".*/\1/p" <<< "$form"; }
+contribute() { # contribute TITLE [CURL ARGUMENTS]: posts the form with its view state
+    local title=$1
+    shift
+    curl -s -m 60 -w 'status=%{http_code}' --form-string "__VIEWSTATE=$(hidden __VIEWSTATE)" --form-string "__EVENTVALIDATION=$(hidden __EVENTVALIDATION)" \
+        --form-string "txtTitle=$title" --form-string "txtUrl=http://127.0.0.1/$title" --form-string "txtShortDescription=About $title" --form-string "btnSubmit=Submit" "$@" "$page"
+}
+picture=$root/.site/e2e-$port.jpg
+head -c 2048 /dev/urandom > "$picture"
+check "a post with a picture is saved" 'status=302' "$(contribute Launch -F "_imageUpload=@$picture;filename=photo.jpg")"
+check "a post without a picture is saved" 'status=302' "$(contribute Agenda)"
+refused=$(contribute '')
+check "an empty title is refused" 'status=200' "$refused"
+check "rfvTitle shows its message" '<span id="rfvTitle" style="color:Red;">Please enter the title.</span>' "$refused"
+home=$(curl -sf -m 60 "$url/")
+check "the home page shows the item with its picture" "<img src=\"$url/Lists/JALVOTRAPictures/Slider Images/Launch1.jpg\" alt=\"Launch\" />" "$home"
+check "the home page shows the item without a picture" '<h3>Agenda</h3>' "$home"
+check "the refused post added nothing" 2 "$(grep -c 'class="slide"' <<< "$home")"
+check "the picture's URL serves the posted bytes" same "$(curl -sf -m 60 "$url/Lists/JALVOTRAPictures/Slider%20Images/Launch1.jpg" | cmp -s - "$picture" && echo same)"
 echo "e2e: $passed passed, 0 failed"

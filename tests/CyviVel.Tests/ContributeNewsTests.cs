@@ -1,4 +1,7 @@
 using System;
+using System.IO;
+using System.Linq;
+using System.Web;
 using CyviVel.Business_Constants;
 using Microsoft.SharePoint;
 using Xunit;
@@ -7,6 +10,33 @@ namespace CyviVel.Tests
 {
     public class ContributeNewsTests
     {
+        [Fact]
+        public void InsertNewStoresThePictureInTheSliderFolderAndPointsNewImageAtIt()
+        {
+            // Outside a host, the request's application URL is the root site.
+            SPSite site = Sites.Activated("", Sites.ShippedFeature);
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(TextWriter.Null));
+
+            new ContributeNews().InsertNew(new JALVOTRANew { Title = "Launch", ShortDescription = "Open", Image = "photo.jpg", ImageContent = new byte[] { 1, 2, 3 } },
+                site.Url, ItemConstants.ListName);
+
+            SPListItem item = site.RootWeb.Lists[ItemConstants.ListName].Items.Cast<SPListItem>().Single();
+            string picture = "/Lists/JALVOTRAPictures/Slider Images/Launch" + item.ID + ".jpg";
+            Assert.Equal(new[] { "Launch", "Open", null, "http://localhost" + picture }, new[] { item["Title"], item["ShortDescription"], item["NewUrl"], item["NewImage"] });
+            Assert.Equal(new byte[] { 1, 2, 3 }, site.RootWeb.OpenBinary(picture));
+        }
+
+        [Fact]
+        public void InsertNewWithoutTheSliderFolderSavesTheItemWithoutNewImage()
+        {
+            SPSite site = Sites.New("no-folder");
+
+            new ContributeNews().InsertNew(new JALVOTRANew { Title = "Launch", Image = "photo.jpg", ImageContent = new byte[] { 1 } }, site.Url, ItemConstants.ListName);
+
+            SPListItem item = site.RootWeb.Lists[ItemConstants.ListName].Items.Cast<SPListItem>().Single();
+            Assert.Equal(new[] { "Launch", null }, new[] { item["Title"], item["NewImage"] });
+        }
+
         [Fact]
         public void UpdateNewWritesTheFieldsAndANullImageClearsIt()
         {
