@@ -64,7 +64,8 @@ namespace Microsoft.SharePoint
         public byte[] OpenBinary(string url)
         {
             int slash = url.LastIndexOf('/');
-            SPFolder folder = Lists.Select(list => list.RootFolder.Find(url.Substring(0, slash))).FirstOrDefault(found => found != null);
+            string folderUrl = url.Substring(0, slash);
+            SPFolder folder = Lists.Select(list => list.RootFolder.Find(folderUrl)).FirstOrDefault(found => found != null);
             byte[] content = null;
             if (folder != null) folder.Files.files.TryGetValue(url.Substring(slash + 1), out content);
             return content;
