@@ -49,7 +49,9 @@ namespace CyviVel
                 if (jalvotraNew.Image != null)
                 {
                     // The name is built from title, id and the extension of the given file name.
-                    // For example, title "Launch", id 7 and "photo.jpg" give "Launch7.jpg".
+                    // For example, title "Launch", id 7 and "photo.jpg" give "Launch7.jpg". The item is
+                    // saved first, as it has no ID before.
+                    item.Update();
                     imageName = CreatePictureName(jalvotraNew, item.ID);
                     // If the upload fails, the item is still saved, just without NewImage.
                     if (UpLoadImageToLibrary(imageName, jalvotraNew.ImageContent, ItemConstants.PictureLibrary, rootUrl))

@@ -24,8 +24,8 @@ namespace CyviVel
             try
             {
                 SPQuery spQuery = new SPQuery();
-                // RowLimit caps how many items come back. No query text is set, so no filter or
-                // sort order is applied here.
+                // RowLimit caps how many items come back, the latest first; ID breaks ties of Created.
+                spQuery.Query = "<OrderBy><FieldRef Name='Created' Ascending='FALSE' /><FieldRef Name='ID' Ascending='FALSE' /></OrderBy>";
                 spQuery.RowLimit = (uint)top;
                 SPList list = utility.GetSPList(rootUrl, listName);
                 SPListItemCollection items = list.GetItems(spQuery);

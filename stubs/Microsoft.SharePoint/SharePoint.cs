@@ -6,8 +6,8 @@ using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 using System.Web;
+using System.Xml.Linq;
 
 namespace Microsoft.SharePoint
 {
@@ -131,26 +131,33 @@ namespace Microsoft.SharePoint
         }
 
         /// <summary>
-        /// The new item carries the next ID at once; it joins the list on its first Update.
+        /// The new item has ID 0; it takes the next ID and joins the list on its first Update.
         /// </summary>
         public SPListItem AddItem()
         {
-            return NewItem(null);
+            return new SPListItem(this, null);
         }
 
-        internal SPListItem NewItem(string folderUrl)
+        internal int NextId()
         {
-            return new SPListItem(this, Interlocked.Increment(ref lastId), folderUrl);
+            return ++lastId;
         }
 
         /// <summary>
-        /// The items in ID order, at most RowLimit of them when it is set.
+        /// The items in ID order, or by the FieldRef elements of the query's OrderBy, at most
+        /// RowLimit of them when it is set.
         /// </summary>
         public SPListItemCollection GetItems(SPQuery query)
         {
             lock (items)
             {
                 IEnumerable<SPListItem> ordered = items.OrderBy(item => item.ID);
+                XElement orderBy = XElement.Parse("<Query>" + query.Query + "</Query>").Element("OrderBy");
+                foreach (XElement field in orderBy == null ? new XElement[0] : orderBy.Elements("FieldRef").Reverse())
+                {
+                    string name = (string)field.Attribute("Name");
+                    ordered = (string)field.Attribute("Ascending") == "FALSE" ? ordered.OrderByDescending(item => item[name]) : ordered.OrderBy(item => item[name]);
+                }
                 return new SPListItemCollection(this, (query.RowLimit > 0 ? ordered.Take((int)query.RowLimit) : ordered).ToList());
             }
         }
@@ -170,11 +177,11 @@ namespace Microsoft.SharePoint
         readonly SPList list;
         readonly string folderUrl;
 
-        internal SPListItem(SPList list, int id, string folderUrl)
+        internal SPListItem(SPList list, string folderUrl)
         {
             this.list = list;
             this.folderUrl = folderUrl;
-            fields["ID"] = id;
+            fields["ID"] = 0;
         }
 
         public int ID
@@ -196,7 +203,7 @@ namespace Microsoft.SharePoint
         }
 
         /// <summary>
-        /// Stamps Modified, and on the first call Created too, adding the item to its list; a
+        /// Stamps Modified, and on the first call ID and Created too, adding the item to its list; a
         /// folder item then becomes the folder named by its Name field under its folder URL.
         /// </summary>
         public void Update()
@@ -206,6 +213,7 @@ namespace Microsoft.SharePoint
                 fields["Modified"] = DateTime.Now;
                 if (fields.ContainsKey("Created")) return;
                 fields["Created"] = fields["Modified"];
+                fields["ID"] = list.NextId();
                 if (folderUrl != null) list.RootFolder.Find(folderUrl).SubFolders.Add((string)this["Name"]);
                 list.items.Add(this);
             }
@@ -233,7 +241,7 @@ namespace Microsoft.SharePoint
 
         public SPListItem Add(string folderUrl, SPFileSystemObjectType type)
         {
-            return list.NewItem(folderUrl);
+            return new SPListItem(list, folderUrl);
         }
 
         public IEnumerator GetEnumerator()
@@ -250,6 +258,11 @@ namespace Microsoft.SharePoint
     public class SPQuery
     {
         public uint RowLimit { get; set; }
+
+        /// <summary>
+        /// CAML; only its OrderBy is applied.
+        /// </summary>
+        public string Query { get; set; }
     }
 
     public class SPFolder
@@ -305,9 +318,12 @@ namespace Microsoft.SharePoint
     {
         internal readonly ConcurrentDictionary<string, byte[]> files = new ConcurrentDictionary<string, byte[]>();
 
+        /// <summary>
+        /// Throws for a name that the folder holds already.
+        /// </summary>
         public void Add(string name, byte[] content)
         {
-            files[name] = content;
+            if (!files.TryAdd(name, content)) throw new InvalidOperationException("A file with the name " + name + " already exists.");
         }
     }
 

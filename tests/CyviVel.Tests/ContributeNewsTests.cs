@@ -27,6 +27,22 @@ namespace CyviVel.Tests
         }
 
         [Fact]
+        public void TwoNewsWithTheSameTitleAndPictureEachKeepTheirOwnPicture()
+        {
+            SPSite site = Sites.Activated("same-title", Sites.ShippedFeature);
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(TextWriter.Null));
+
+            foreach (byte content in new byte[] { 1, 2 })
+            {
+                new ContributeNews().InsertNew(new JALVOTRANew { Title = "Launch", Image = "photo.jpg", ImageContent = new[] { content } }, site.Url, ItemConstants.ListName);
+            }
+
+            string[] pictures = site.RootWeb.Lists[ItemConstants.ListName].Items.Cast<SPListItem>().Select(item => (string)item["NewImage"]).ToArray();
+            Assert.Equal(new[] { "http://localhost/Lists/JALVOTRAPictures/Slider Images/Launch1.jpg", "http://localhost/Lists/JALVOTRAPictures/Slider Images/Launch2.jpg" }, pictures);
+            Assert.Equal(new byte[] { 2 }, site.RootWeb.OpenBinary("/same-title/Lists/JALVOTRAPictures/Slider Images/Launch2.jpg"));
+        }
+
+        [Fact]
         public void InsertNewWithoutTheSliderFolderSavesTheItemWithoutNewImage()
         {
             SPSite site = Sites.New("no-folder");

@@ -16,7 +16,7 @@ namespace CyviVel.Tests
         }
 
         [Fact]
-        public void GetTop4NewsHandsTheViewTheFirstFourInListOrder()
+        public void GetTop4NewsHandsTheViewTheLatestFour()
         {
             SPSite site = Sites.New("top4");
             SPList list = site.RootWeb.Lists[ItemConstants.ListName];
@@ -30,7 +30,7 @@ namespace CyviVel.Tests
 
             new JALVOTRANewsPresenter(view, site.Url, ItemConstants.ListName).GetTop4News();
 
-            Assert.Equal(new[] { "News 1", "News 2", "News 3", "News 4" }, view.TopNews.Select(news => news.Title));
+            Assert.Equal(new[] { "News 5", "News 4", "News 3", "News 2" }, view.TopNews.Select(news => news.Title));
         }
     }
 }
