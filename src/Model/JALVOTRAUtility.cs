@@ -22,16 +22,15 @@ namespace CyviVel.Model
         {
             try
             {
-                using (SPSite site = new SPSite(rootUrl))
+                // The site is not disposed: the returned list belongs to its root web.
+                SPSite site = new SPSite(rootUrl);
+                using (SPWeb web = site.OpenWeb())
                 {
-                    using (SPWeb web = site.OpenWeb())
-                    {
-                        // The list is looked up in the root web of the site collection, whatever
-                        // web rootUrl names. The web opened above is not used.
-                        SPList list = site.RootWeb.Lists[listName];
-                        return list;
+                    // The list is looked up in the root web of the site collection, whatever
+                    // web rootUrl names. The web opened above is not used.
+                    SPList list = site.RootWeb.Lists[listName];
+                    return list;
 
-                    }
                 }
             }
             catch

@@ -16,14 +16,12 @@ namespace CyviVel.Features.JALVOTRADemo
             // Assumes the feature is scoped to the site collection. For any other scope, Parent is
             // not an SPSite.
             SPSite site = properties.Feature.Parent as SPSite;
-            using (SPWeb web = site.RootWeb)
-            {
-                SPList list = web.GetList(SPUrlUtility.CombineUrl(web.Url, "Lists/JALVOTRAPictures"));
-                // The data file lives under the feature's own folder. The children of its root
-                // element become the top-level folders.
-                ProvisionListsWithXmlData(properties.Definition.RootDirectory + @"\Listdata\data.xml", list);
-                
-            }
+            // The root web belongs to the site, so it is not disposed here.
+            SPWeb web = site.RootWeb;
+            SPList list = web.GetList(SPUrlUtility.CombineUrl(web.Url, "Lists/JALVOTRAPictures"));
+            // The data file lives under the feature's own folder. The children of its root
+            // element become the top-level folders.
+            ProvisionListsWithXmlData(properties.Definition.RootDirectory + @"\Listdata\data.xml", list);
         }
 
         public override void FeatureDeactivating(SPFeatureReceiverProperties properties)
