@@ -152,8 +152,7 @@ namespace Microsoft.SharePoint
             lock (items)
             {
                 IEnumerable<SPListItem> ordered = items.OrderBy(item => item.ID);
-                XElement orderBy = XElement.Parse("<Query>" + query.Query + "</Query>").Element("OrderBy");
-                foreach (XElement field in orderBy == null ? new XElement[0] : orderBy.Elements("FieldRef").Reverse())
+                foreach (XElement field in XElement.Parse("<Query>" + query.Query + "</Query>").Elements("OrderBy").Elements("FieldRef").Reverse())
                 {
                     string name = (string)field.Attribute("Name");
                     ordered = (string)field.Attribute("Ascending") == "FALSE" ? ordered.OrderByDescending(item => item[name]) : ordered.OrderBy(item => item[name]);
