@@ -4,6 +4,7 @@ using System.Linq;
 using Microsoft.SharePoint;
 using System.Web;
 using System.Web.UI.WebControls;
+using CyviVel.Business_Constants;
 
 namespace CyviVel.Model
 {
@@ -28,9 +29,7 @@ namespace CyviVel.Model
                 {
                     // The list is looked up in the root web of the site collection, whatever
                     // web rootUrl names. The web opened above is not used.
-                    SPList list = site.RootWeb.Lists[listName];
-                    return list;
-
+                    return site.RootWeb.Lists[listName];
                 }
             }
             catch
@@ -51,16 +50,16 @@ namespace CyviVel.Model
             JALVOTRANew jalvotraNew = new JALVOTRANew();
 
             // Every list item has an ID, so it is parsed without a null check.
-            jalvotraNew.ID = int.Parse(item[CyviVel.Business_Constants.ItemConstants.ID].ToString());
+            jalvotraNew.ID = int.Parse(item[ItemConstants.ID].ToString());
             // Empty text fields come back as null, so each one is checked before ToString.
-            jalvotraNew.Title = item[CyviVel.Business_Constants.ItemConstants.Title] == null ? null : item[CyviVel.Business_Constants.ItemConstants.Title].ToString();
-            jalvotraNew.ShortDescription = item[CyviVel.Business_Constants.ItemConstants.ShortDesc] == null ? null : item[CyviVel.Business_Constants.ItemConstants.ShortDesc].ToString();
-            jalvotraNew.NewUrl = item[CyviVel.Business_Constants.ItemConstants.NewUrl] == null ? null : item[CyviVel.Business_Constants.ItemConstants.NewUrl].ToString();
-            jalvotraNew.Image = item[CyviVel.Business_Constants.ItemConstants.Image] == null ? null : item[CyviVel.Business_Constants.ItemConstants.Image].ToString();
-            jalvotraNew.Thumbnail = item[CyviVel.Business_Constants.ItemConstants.Thumbnail] == null ? null : item[CyviVel.Business_Constants.ItemConstants.Thumbnail].ToString();
+            jalvotraNew.Title = item[ItemConstants.Title] == null ? null : item[ItemConstants.Title].ToString();
+            jalvotraNew.ShortDescription = item[ItemConstants.ShortDesc] == null ? null : item[ItemConstants.ShortDesc].ToString();
+            jalvotraNew.NewUrl = item[ItemConstants.NewUrl] == null ? null : item[ItemConstants.NewUrl].ToString();
+            jalvotraNew.Image = item[ItemConstants.Image] == null ? null : item[ItemConstants.Image].ToString();
+            jalvotraNew.Thumbnail = item[ItemConstants.Thumbnail] == null ? null : item[ItemConstants.Thumbnail].ToString();
             // SharePoint sets Created and Modified on every item, so a direct cast is used.
-            jalvotraNew.CreatedDay = (DateTime)item[CyviVel.Business_Constants.ItemConstants.CreatedDay];
-            jalvotraNew.ModifiedDay = (DateTime)item[CyviVel.Business_Constants.ItemConstants.ModifiedDay];
+            jalvotraNew.CreatedDay = (DateTime)item[ItemConstants.CreatedDay];
+            jalvotraNew.ModifiedDay = (DateTime)item[ItemConstants.ModifiedDay];
 
             return jalvotraNew;
         }
@@ -76,23 +75,23 @@ namespace CyviVel.Model
             // We also do not need to set CreatedDay and ModifiedDay because sharepoint also handle these things
             if (jalvotraNew.Title != null)
             {
-                item[CyviVel.Business_Constants.ItemConstants.Title] = jalvotraNew.Title;
+                item[ItemConstants.Title] = jalvotraNew.Title;
             }
 
             if (jalvotraNew.ShortDescription != null)
             {
-                item[CyviVel.Business_Constants.ItemConstants.ShortDesc] = jalvotraNew.ShortDescription;
+                item[ItemConstants.ShortDesc] = jalvotraNew.ShortDescription;
             }
 
             if (jalvotraNew.NewUrl != null)
             {
-                item[CyviVel.Business_Constants.ItemConstants.NewUrl] = jalvotraNew.NewUrl;
+                item[ItemConstants.NewUrl] = jalvotraNew.NewUrl;
             }
 
             // Unlike the fields above, Image and Thumbnail are always written, so a null here
             // clears the stored value.
-            item[CyviVel.Business_Constants.ItemConstants.Image] = jalvotraNew.Image;
-            item[CyviVel.Business_Constants.ItemConstants.Thumbnail] = jalvotraNew.Thumbnail;
+            item[ItemConstants.Image] = jalvotraNew.Image;
+            item[ItemConstants.Thumbnail] = jalvotraNew.Thumbnail;
         }
 
     }
