@@ -21,9 +21,6 @@ namespace CyviVel
         
         public bool InsertNew(JALVOTRANew jalvotraNew, string rootUrl, string listName)
         {
-            // This always stays true. Failures are reported by exception, never by returning
-            // false.
-            bool isSuccess = true;
             try
             {
                 SPList list = utility.GetSPList(rootUrl, listName);
@@ -33,17 +30,17 @@ namespace CyviVel
                 // Fields that are null are left unset, so the list's defaults apply.
                 if (jalvotraNew.Title != null)
                 {
-                    item["Title"] = jalvotraNew.Title;
+                    item[ItemConstants.Title] = jalvotraNew.Title;
                 }
 
                 if (jalvotraNew.ShortDescription != null)
                 {
-                    item["ShortDescription"] = jalvotraNew.ShortDescription;
+                    item[ItemConstants.ShortDesc] = jalvotraNew.ShortDescription;
                 }
 
                 if (jalvotraNew.NewUrl != null)
                 {
-                    item["NewUrl"] = jalvotraNew.NewUrl;
+                    item[ItemConstants.NewUrl] = jalvotraNew.NewUrl;
                 }
 
                 if (jalvotraNew.Image != null)
@@ -57,14 +54,14 @@ namespace CyviVel
                     if (UpLoadImageToLibrary(imageName, jalvotraNew.ImageContent, ItemConstants.PictureLibrary, rootUrl))
                     {
                         // The stored URL is built from the current site's URL, not from rootUrl.
-                        jalvotraNew.Image = SPContext.Current.Site.Url.ToString().TrimEnd('/') + "/Lists/" + ItemConstants.PictureLibrary + "/" + ItemConstants.Slider_Folder + "/" + imageName;
-                        item["NewImage"] = jalvotraNew.Image;
+                        jalvotraNew.Image = SPContext.Current.Site.Url.TrimEnd('/') + "/Lists/" + ItemConstants.PictureLibrary + "/" + ItemConstants.Slider_Folder + "/" + imageName;
+                        item[ItemConstants.Image] = jalvotraNew.Image;
                     }
                 }
 
                 if (jalvotraNew.Thumbnail != null)
                 {
-                    item["NewThumbImage"] = jalvotraNew.Thumbnail;
+                    item[ItemConstants.Thumbnail] = jalvotraNew.Thumbnail;
                 }
                 item.Update();
             }
@@ -74,7 +71,8 @@ namespace CyviVel
                 // dropped.
                 throw new Exception(ex.Message);
             }
-            return isSuccess;
+            // Failures are reported by exception, never by returning false.
+            return true;
         }
 
         /// <summary>
