@@ -5,6 +5,7 @@ using Microsoft.SharePoint.WebControls;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using CyviVel;
+using CyviVel.Business_Constants;
 
 namespace CyviVel.NewsSliderWebPart
 {
@@ -19,7 +20,7 @@ namespace CyviVel.NewsSliderWebPart
 
             // A new presenter is built on every load for the "JALVOTRA News" list, using the
             // current web's URL.
-            presenter = new JALVOTRANewsPresenter(this, urlRootWeb, "JALVOTRA News");
+            presenter = new JALVOTRANewsPresenter(this, urlRootWeb, ItemConstants.ListName);
             presenter.GetTop4News();
         }
 
