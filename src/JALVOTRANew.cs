@@ -13,7 +13,7 @@ namespace CyviVel
         private string newUrl;
         private String image;
         private byte[] imageContent = null;
-        private string thumdnail;
+        private string thumbnail;
         private byte[] thumbImageContent = null;
         private DateTime createdDay;
         private DateTime modifiedDay;
@@ -63,8 +63,8 @@ namespace CyviVel
 
         public string Thumbnail
         {
-            get { return thumdnail; }
-            set { thumdnail = value; }
+            get { return thumbnail; }
+            set { thumbnail = value; }
         }
 
         public byte[] ThumbnailContent
